@@ -1,0 +1,10 @@
+using System;
+
+namespace Evrerel;
+
+public class ConcurrencyException : Exception
+{
+    public ConcurrencyException(string message) : base(message)
+    {
+    }
+}

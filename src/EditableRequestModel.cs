@@ -1,0 +1,6 @@
+namespace Evrerel;
+
+public class EditableRequestModel<TData>
+{
+    public TData Data { get; set; }
+}

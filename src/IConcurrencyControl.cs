@@ -1,0 +1,6 @@
+namespace Evrerel;
+
+public interface IConcurrencyControl
+{
+    byte[] RowVersion { get; }
+}
