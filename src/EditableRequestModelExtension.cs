@@ -15,7 +15,7 @@ public static class EditableRequestModelExtension
     public static void CheckRowVersion<TData>(this EditableRequestModel<TData> model, byte[] rowVersionCompare) where TData : class, IConcurrencyControl
     {
         //首先检查是否更改
-        IConcurrencyControl modelData = model.Data as IConcurrencyControl;
+        IConcurrencyControl modelData = model.Data;
         // When model.Data is null, the check is skipped and nothing throws. A null
         // rowVersionCompare does throw.
         if (modelData != null)
@@ -29,12 +29,12 @@ public static class EditableRequestModelExtension
     public static void CheckRowVersion<TData>(this EditableRequestModel<TData> model, TData dataCompare) where TData : class, IConcurrencyControl
     {
         //首先检查是否更改
-        IConcurrencyControl compareData = dataCompare as IConcurrencyControl;
+        IConcurrencyControl compareData = dataCompare;
         // A null comparison record skips the whole check. The first overload treats a null stamp
         // as a mismatch instead.
         if (compareData != null)
         {
-            IConcurrencyControl modelData = model.Data as IConcurrencyControl;
+            IConcurrencyControl modelData = model.Data;
             // Equal stamps pass, while a null stamp on either side throws, as does differing
             // length or content.
             if (modelData != null)
